@@ -147,7 +147,7 @@ namespace UnityEngine {
 
 	// The host's part: the frame loop that the engine runs over a scene's script.
 	public static class Engine {
-		public const float FrameTime = 1.0f / 60;
+		const float frameTime = 1.0f / 60;
 
 		// The textures drawn in the current frame, in order.
 		public static readonly List<Texture2D> Drawn = new List<Texture2D>();
@@ -166,8 +166,8 @@ namespace UnityEngine {
 			Time.time = 0;
 			Call(script, "Start");
 			while (Application.levelAsked == null) {
-				Time.time += FrameTime;
-				Time.deltaTime = FrameTime;
+				Time.time += frameTime;
+				Time.deltaTime = frameTime;
 				Drawn.Clear();
 				Call(script, "Update");
 				Call(script, "OnGUI");
