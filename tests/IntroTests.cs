@@ -17,21 +17,17 @@ public class IntroTests {
 	public void IntroCountsTo404ThenJumpsTo505AndLoadsLevel1AfterTheFade () {
 		PlayerPrefs.DeleteAll();
 		var shown = new List<string>();
-		int frameOf505 = -1, frameOfMoveSound = -1;
+		int frameOfMoveSound = -1;
 		var reports = new List<string>();
 		TestScript script = Player.BuildScene0();
 		Engine.Run(script, line => {
 			reports.Add(line);
 			if (line == "sound moveSound") frameOfMoveSound = shown.Count;
-		}, () => {
-			string digits = string.Concat(Engine.Drawn.Select(texture => Array.IndexOf(script.digitSevenTexs, texture))
-				.Where(digit => digit >= 0).Take(3));
-			if (digits == "505" && frameOf505 < 0) frameOf505 = shown.Count;
-			shown.Add(digits);
-		});
+		}, () => shown.Add(string.Concat(Engine.Drawn.Select(texture => Array.IndexOf(script.digitSevenTexs, texture))
+			.Where(digit => digit >= 0).Take(3))));
 		Assert.Contains("404", shown);
-		Assert.True(shown.IndexOf("404") < frameOf505);
-		Assert.Equal(frameOfMoveSound, frameOf505);
+		Assert.True(shown.IndexOf("404") < shown.IndexOf("505"));
+		Assert.Equal(frameOfMoveSound, shown.IndexOf("505"));
 		Assert.Equal("level 1", reports.Last());
 		Assert.True(script.globalGUIalpha <= 0);
 	}
