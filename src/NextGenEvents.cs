@@ -8,14 +8,13 @@ public class NextGenEvents {
 
 
 	/// <summary>
-	/// Builds the fixed table of 21 events. Array index is event id minus one; each option's last
-	/// Make argument is the id of the next event, with negative values used as markers such as -2,
-	/// -666 and -777.
+	/// Builds the fixed table of 21 events. Each option's last Make argument is the array index of
+	/// the next event, with negative values used as markers such as -2, -666 and -777.
 	/// </summary>
 	public static NGEvent[] MakeTheEvents () {
 		
-		// Size must match the highest NGEs index assigned below; adding an event means growing
-		// this array.
+		// Size must be one more than the highest NGEs index assigned below; adding an event means
+		// growing this array.
 		NGEvent[] NGEs = new NGEvent[21];
 
 
@@ -30,7 +29,7 @@ public class NextGenEvents {
 			// count is the number of options shown.
 			NGE1.SetVars(1);
 			NGE1.isNewPersonNeeded = 0;
-			// The single option leads to next event 1, the first entry in this table.
+			// The single option leads to index 1, the son's event that follows.
 			NGE1.Make(1, "Позвать сына", 0.0f, 0.0f, 0, 0, 0, 1);
 		NGEs[0] = NGE1;
 		
